@@ -173,8 +173,10 @@ public class SoccerBall : MonoBehaviour {
 								transform.position = new Vector3 (-1000, -1000, 0f);
 								// The final score is shown before the counter is zeroed.
 								FinalScore.text = scoreInt.ToString ();
+								FinalScore.Commit ();
 								scoreInt = 0;
 								score.text = scoreInt.ToString ();
+								score.Commit ();
 								isPlaying = false;
 								foreach (GameObject item in text)
 										item.renderer.enabled = true;
