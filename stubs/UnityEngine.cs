@@ -68,7 +68,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value = null)
 		{
-			foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
+			foreach (MonoBehaviour script in components.OfType<MonoBehaviour>())
 			{
 				MethodInfo method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (method != null)

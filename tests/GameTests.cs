@@ -62,23 +62,15 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData(RuntimePlatform.Android, "Play Games leaderboards shown")]
-	[InlineData(RuntimePlatform.IPhonePlayer, "Leaderboard shown")]
-	public void ScoresShowsTheLeaderboard(RuntimePlatform platform, string shown)
+	[InlineData(RuntimePlatform.Android, "Scores", "Play Games leaderboards shown")]
+	[InlineData(RuntimePlatform.IPhonePlayer, "Scores", "Leaderboard shown")]
+	[InlineData(RuntimePlatform.Android, "Rate", "Open http://play.google.com/")]
+	[InlineData(RuntimePlatform.IPhonePlayer, "Rate", "Open https://itunes.apple.com/")]
+	public void ScoresShowsTheLeaderboardAndRateTheReviewPageOfThePlatform(RuntimePlatform platform, string button, string shown)
 	{
 		Host.Start(platform);
-		Host.Tap("Scores");
+		Host.Tap(button);
 		Assert.Contains(shown, output.ToString());
-	}
-
-	[Theory]
-	[InlineData(RuntimePlatform.Android, "Open http://play.google.com/")]
-	[InlineData(RuntimePlatform.IPhonePlayer, "Open https://itunes.apple.com/")]
-	public void RateOpensTheReviewPage(RuntimePlatform platform, string page)
-	{
-		Host.Start(platform);
-		Host.Tap("Rate");
-		Assert.Contains(page, output.ToString());
 	}
 
 	[Fact]
