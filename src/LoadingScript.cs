@@ -11,7 +11,7 @@ public class LoadingScript : MonoBehaviour {
 
 	// The stored volume is 0 or 1 and is used directly as the listener volume. The default is
 	// sound on.
-	AudioListener.volume=(float)PlayerPrefs.GetInt("volume",1);
+	AudioListener.volume=PlayerPrefs.GetInt("volume",1);
 	  string  currentLocale = LanguageManager.Instance.GetSystemLanguage();
 			// Any system language the localisation data lacks falls back to English.
 			if(LanguageManager.Instance.IsLanguageSupported(currentLocale))

@@ -141,7 +141,7 @@ public class SoccerBall : MonoBehaviour {
 								// ignores the result.
 								if (Social.localUser.authenticated) {
 										if (Application.platform == RuntimePlatform.IPhonePlayer) {
-											Social.ReportScore ((long)maxScoreInt, "Bumps", OnGameCenterInit);
+											Social.ReportScore (maxScoreInt, "Bumps", OnGameCenterInit);
 
 						}else
 						{
