@@ -3,10 +3,7 @@ using UnityEngine;
 public class Flags : MonoBehaviour {
 
     public Sprite[] Flag;
-    /// <summary>
-    /// This is seconds per frame, not frames per second: 0.25 gives four sprite changes a second.
-    /// </summary>
-    private float fps = .25f;
+    private float secondsPerFrame = .25f;
     
     private float localTimer = 0.0f;
 
@@ -19,17 +16,17 @@ public class Flags : MonoBehaviour {
         spriteRenderer = renderer as SpriteRenderer;
         // A random start frame and phase keep several flags from waving in step.
         frameNum = Random.Range(0, Flag.Length);
-        localTimer =Random.Range(0.0f,fps);
+        localTimer =Random.Range(0.0f,secondsPerFrame);
     
     }
     
     // Update is called once per frame
     void Update () {
 
-        if (localTimer >= fps) {
+        if (localTimer >= secondsPerFrame) {
             // Subtracting, rather than zeroing, keeps the leftover time, so uneven frame times
             // don't slow the animation.
-            localTimer -= fps;
+            localTimer -= secondsPerFrame;
             frameNum++;
             if (frameNum >= Flag.Length) {
                 frameNum = 0;
