@@ -122,7 +122,7 @@ public class SoccerBall : MonoBehaviour {
 		}
 		
 	}
-	void OnGameCenterInit (bool success)
+	void OnScoreReported (bool success)
 	{
 	}
 	void OnPlayerConnected() {
@@ -141,7 +141,7 @@ public class SoccerBall : MonoBehaviour {
 								// ignores the result.
 								if (Social.localUser.authenticated) {
 										if (Application.platform == RuntimePlatform.IPhonePlayer) {
-											Social.ReportScore (maxScoreInt, "Bumps", OnGameCenterInit);
+											Social.ReportScore (maxScoreInt, "Bumps", OnScoreReported);
 
 						}else
 						{
